@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class MoveRoller : MonoBehaviour {
+
+    public GameObject getback;
+    public GameObject getfront;
+
+    public GameObject[] back;
+    public GameObject[] front;
+
+    // Use this for initialization
+    void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+        foreach(GameObject g in back)
+        {
+            // Every back part copies the world rotation of getback each frame; the front parts are
+            // left untouched.
+            g.transform.rotation = getback.transform.rotation;
+        }
+
+        foreach (GameObject g in front)
+        {
+        }
+    }
+}
