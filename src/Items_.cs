@@ -59,9 +59,8 @@ public class Items_ : MonoBehaviour {
             break;
         ///////////////
         case Item_to_Pick.rewarded:
-            // Rewarded items read "_Item_video", but Auto_Unlock_ only writes "_Item_Cash", so a
-            // rewarded unlock through Auto_Unlock_ is not seen here on the next Start.
-            if(PlayerPrefs.GetInt(gameObject.name+"_Item_video") == 1){
+            // Auto_Unlock_ writes "_Item_Cash" for a rewarded unlock too, so it is read here.
+            if(PlayerPrefs.GetInt(gameObject.name+"_Item_Cash") == 1){
                 foreach (GameObject child in LockingChild_Images)
                 {
                     if(child != null)

@@ -47,8 +47,8 @@ public class LevelCompleteScript : MonoBehaviour {
             TimesUptext.SetActive(false);
             CompleteText.SetActive(true);
             NextButton.SetActive(true);
-            // Wins count up to 10 and then stop, so the stored value never goes past 10.
-            if(PlayerPrefs.GetInt("unlocking_tractor_pref") < 10)
+            // Wins count up to 12, one per mission, and then stop.
+            if(PlayerPrefs.GetInt("unlocking_tractor_pref") < 12)
             {
                 PlayerPrefs.SetInt("unlocking_tractor_pref",PlayerPrefs.GetInt("unlocking_tractor_pref") + 1);
                 PlayerPrefs.Save();

@@ -48,7 +48,7 @@ public class MainMenu_ : MonoBehaviour {
     }
     public void SendFeedbackMail()
     {
-
+        Application.OpenURL("mailto:feedback@lansavio.example?subject=Feedback");
     }
 	public void RateDialogYesButton_YesButton_OnClickListener()
 	{

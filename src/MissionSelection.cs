@@ -96,6 +96,6 @@ public class MissionSelection : MonoBehaviour
     public void BackButton_OnClickListener()
     {
          loadingImage.SetActive(true);
-         SceneManager.LoadScene("MAinMenu");
+         SceneManager.LoadScene("Home");
     }
 }

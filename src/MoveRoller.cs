@@ -18,13 +18,14 @@ public class MoveRoller : MonoBehaviour {
 		
         foreach(GameObject g in back)
         {
-            // Every back part copies the world rotation of getback each frame; the front parts are
-            // left untouched.
+            // Every back part copies the world rotation of getback each frame, and every front
+            // part that of getfront.
             g.transform.rotation = getback.transform.rotation;
         }
 
         foreach (GameObject g in front)
         {
+            g.transform.rotation = getfront.transform.rotation;
         }
     }
 }
