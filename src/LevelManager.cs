@@ -153,8 +153,8 @@ public class LevelManager : MonoBehaviour {
                     vehicles[2].transform.rotation = vehiclePositions.transform.GetChild(0).transform.rotation;
 
                     // Index 4 of mappoints, arrows and highLightPoints[2] marks the construction
-                    // area; every driving mission turns the same set on together with the status
-                    // bar and the area collider.
+                    // area; every mission with work on the road turns the same set on together
+                    // with the status bar and the area collider (mission 3 ends at its finish).
                     mappoints[4].isActive = true;
                     arrows[4].SetActive(true);
                     highLightPoints[2].SetActive(true);

@@ -561,12 +561,11 @@ public class UnLoad : MonoBehaviour {
 
 				Debug.Log(Xposition - levelManager.vehicles[5].transform.position.x);
 			
-				// Copies a piece only while the vehicle moves and sits more than 3 and at most 4
-				// units past Xposition. Example: with Xposition 10 and the vehicle at 13.5 the
-				// difference is -3.5, so a piece spawns at 10 and the next spawn point is 10.1.
+				// Copies a piece only while the vehicle moves and sits more than 3 units past
+				// Xposition. Example: with Xposition 10 and the vehicle at 13.5 the difference is
+				// -3.5, so a piece spawns at 10 and the next spawn point is 10.1.
 				if(levelManager.vehicles[5].GetComponent<VehicleController>().speed > 0
-				   && Xposition - levelManager.vehicles[5].transform.position.x  < -3
-				   && Xposition - levelManager.vehicles[5].transform.position.x >= -4)
+				   && Xposition - levelManager.vehicles[5].transform.position.x  < -3)
 				{
 						
 						Instantiate (levelManager.Street, new Vector3 (Xposition, levelManager.Street.transform.position.y, Zposition),

@@ -227,6 +227,11 @@ public class MissionTests
         Assert.Equal((0f, 40f), (piece.transform.position.x, piece.transform.position.z));
         Assert.Equal(2, Bar(game.lm)["SliderIncreaseAnimation"].speed);
 
+        // Faster than a tenth of a unit a step: the copies go on behind it.
+        paint.transform.position = new Vector3(5, 0, 40);
+        Trigger(game.road, paint, "OnTriggerStay");
+        Assert.Equal(2, Bar(game.lm)["SliderIncreaseAnimation"].speed);
+
         paint.transform.position = new Vector3(3.05f, 0, 40);
         Trigger(game.road, paint, "OnTriggerStay");
         Assert.Equal(0, Bar(game.lm)["SliderIncreaseAnimation"].speed);
