@@ -21,7 +21,7 @@ public class GamePlayScene
     public StoneManager truckBed;
     public Reverse reverse;
     public LevelEnd finish;
-    public wheeeldetectionnnn parking;
+    public WheelDetection parking;
     public Park park;
     public Collider truckBack;
     public MoveRoller roller;
@@ -216,7 +216,7 @@ public static class Scenes
 
         var spot = Trigger("ParkingPoint", new Vector3(0, 0, 0), tag: "WheelCollision");
         spot.transform.localScale = new Vector3(4, 0.2f, 4);
-        s.parking = excavator.AddComponent<wheeeldetectionnnn>();
+        s.parking = excavator.AddComponent<WheelDetection>();
         s.parking.parking_animation = Make("ParkPrompt", active: false).AddComponent<Animation>();
         s.parking.MainPArking_Point = spot;
         s.parking.Allwheels_ = wheels;

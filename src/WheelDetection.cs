@@ -4,7 +4,7 @@ using UnityEngine;
 /// Parking check. Rays cast from the first four wheels must all hit colliders tagged
 /// WheelCollision, so Allwheels_ needs at least four entries.
 /// </summary>
-public class wheeeldetectionnnn : MonoBehaviour {
+public class WheelDetection : MonoBehaviour {
 
 	public Animation parking_animation;
 	public GameObject MainPArking_Point;
