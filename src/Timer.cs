@@ -27,41 +27,41 @@ public class Timer : MonoBehaviour {
 		PlayerPrefs.Save ();
 
 		// Levels outside 1 to 12 keep minutes at 0.
-		switch (PlayerPrefs.GetInt ("Level").ToString()) {
-		case "1":
+		switch (PlayerPrefs.GetInt ("Level")) {
+		case 1:
 			minutes = 8;
 			break;
-		case "2":
+		case 2:
 			minutes = 10;
 			break;
-		case "3":
+		case 3:
 			minutes = 10;
 			break;
-		case "4":
+		case 4:
 			minutes = 4;
 			break;
-		case "5":
+		case 5:
 			minutes = 4;
 			break;
-		case "6":
+		case 6:
 			minutes = 10;
 			break;
-		case "7":
+		case 7:
 			minutes = 10;
 			break;
-		case "8":
+		case 8:
 			minutes = 5;
 			break;
-		case "9":
+		case 9:
 			minutes = 10;
 			break;
-		case "10":
+		case 10:
 			minutes = 5;
 			break;
-		case "11":
+		case 11:
 			minutes = 10;
 			break;
-		case "12":
+		case 12:
 			minutes = 8;
 			break;
 
