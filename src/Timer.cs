@@ -11,7 +11,7 @@ public class Timer : MonoBehaviour {
 
 	float minutes;
 	float seconds;
-	float miliseconds;
+	float hundredths;
 
 	// Use this for initialization
 	void Start () {
@@ -76,7 +76,7 @@ public class Timer : MonoBehaviour {
 
 		// Each unit is a hundredth of a second, so 100 units drain in about one second. Example:
 		// on level 1, minutes 8 and seconds 0 show as 7 : 59 after the first frame.
-		if (miliseconds <= 0) {
+		if (hundredths <= 0) {
 
 			if(seconds <= 0)
 			{
@@ -89,10 +89,10 @@ public class Timer : MonoBehaviour {
 				seconds--;
 			}
 
-			miliseconds = 100;
+			hundredths = 100;
 
 		}
-		miliseconds -= Time.deltaTime*100;
+		hundredths -= Time.deltaTime*100;
 
 		gameObject.GetComponent <Text>().text  = string.Format ("{0} : {1}", minutes, seconds);
 
