@@ -3,9 +3,6 @@ using UnityEngine;
 public class Look_At_Specific : MonoBehaviour {
     public GameObject To_Look_At;
 
-    public Look_At_Specific()
-	{
-	}
 	// Use this for initialization
 	void Start () {
 	}	// Update is called once per frame

@@ -9,9 +9,6 @@ public class MainMenu_ : MonoBehaviour {
     public GameObject Loading_;
 
 	
-	public MainMenu_()
-	{
-	}
 	void Awake()
 	{
 		// Resets the time scale in case an earlier scene left the game paused at 0.
