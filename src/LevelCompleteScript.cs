@@ -58,22 +58,22 @@ public class LevelCompleteScript : MonoBehaviour {
 
     //Home Button OnClick listener
     public void homeButton_OnClickListener() {
-        this.Loading.SetActive(true);
+        Loading.SetActive(true);
         Application.LoadLevel("Home");
     }
 
 
     //Refresh Button  OnClick listener
     public void RefreshButton_OnClickListener() {
-        this.Loading.SetActive(true);
+        Loading.SetActive(true);
         Application.LoadLevel("GamePlay");
     }
 
 
     //Next Button OnClick listener
     public void NextButton_OnClickListener() {
-        this.Loading.SetActive(true);
-        UnityEngine.SceneManagement.SceneManager.LoadScene("Home");
+        Loading.SetActive(true);
+        SceneManager.LoadScene("Home");
 
     }
 
@@ -83,9 +83,9 @@ public class LevelCompleteScript : MonoBehaviour {
     IEnumerator Delay_For_() {
         yield return new WaitForSeconds(0.5f);
         if (PlayerPrefs.GetInt("mode") == 1) {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("LevelSelection3");
+            SceneManager.LoadScene("LevelSelection3");
            } else if (PlayerPrefs.GetInt("mode") == 2) {
-            UnityEngine.SceneManagement.SceneManager.LoadScene("LevelSelection4");
+            SceneManager.LoadScene("LevelSelection4");
         }
     }
 

@@ -39,12 +39,12 @@ public class WheelDetection : MonoBehaviour {
 		// Clearing parking_ whenever Park.IsParking is false lets detection resume.
 		if (Park.IsParking == false) 
 		{ 
-			this.parking_ = false;
+			parking_ = false;
 		}
 
 
 
-		if (this.parking_==false)
+		if (parking_==false)
 		{
 
 
